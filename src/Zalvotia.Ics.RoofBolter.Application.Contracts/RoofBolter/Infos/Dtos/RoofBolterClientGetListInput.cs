@@ -1,0 +1,14 @@
+using System;
+using Volo.Abp.Application.Dtos;
+using Volo.Abp.Domain.Entities.Auditing;
+
+namespace Zalvotia.Ics.RoofBolter.Infos.Dtos
+{
+    [Serializable]
+    public class RoofBolterClientGetListInput : PagedAndSortedResultRequestDto
+    {
+        public string Name { get; set; } = null!;
+        
+        public string Code { get; set; } = null!;
+    }
+}
