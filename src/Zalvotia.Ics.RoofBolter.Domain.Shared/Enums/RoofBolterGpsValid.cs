@@ -1,0 +1,5 @@
+namespace Zalvotia.Ics.RoofBolter.Enums;
+
+public enum RoofBolterGpsValid
+{
+}

@@ -1,0 +1,6 @@
+namespace Zalvotia.Ics.RoofBolter.Localization;
+
+public class RoofBolterResource
+{
+
+}
