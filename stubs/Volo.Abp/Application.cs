@@ -23,24 +23,14 @@ namespace Volo.Abp.Application.Dtos
         public int MaxResultCount { get; set; } = 10;
     }
 
-    public class ListResultDto<T>
+    public class ListResultDto<T>(IReadOnlyList<T> items)
     {
-        public IReadOnlyList<T> Items { get; set; }
-
-        public ListResultDto(IReadOnlyList<T> items)
-        {
-            Items = items;
-        }
+        public IReadOnlyList<T> Items { get; set; } = items;
     }
 
-    public class PagedResultDto<T> : ListResultDto<T>
+    public class PagedResultDto<T>(long totalCount, IReadOnlyList<T> items) : ListResultDto<T>(items)
     {
-        public long TotalCount { get; set; }
-
-        public PagedResultDto(long totalCount, IReadOnlyList<T> items) : base(items)
-        {
-            TotalCount = totalCount;
-        }
+        public long TotalCount { get; set; } = totalCount;
     }
 }
 

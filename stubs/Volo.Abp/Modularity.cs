@@ -7,7 +7,6 @@ namespace Volo.Abp.Modularity
     {
     }
 
-    [AttributeUsage(AttributeTargets.Class)]
     public class DependsOnAttribute : Attribute
     {
         public DependsOnAttribute(params Type[] dependedTypes)

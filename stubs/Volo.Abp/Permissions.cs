@@ -23,42 +23,33 @@ namespace Volo.Abp.Authorization.Permissions
 
         public PermissionGroupDefinition AddGroup(string name, LocalizableString displayName)
         {
-            Groups.Add(new PermissionGroupDefinition(name, displayName));
+            Groups.Add(new PermissionGroupDefinition(name));
             return Groups.Last();
         }
 
         public IEnumerable<PermissionDefinition> GetPermissions()
         {
-            return Groups.SelectMany(group => group.Permissions).SelectMany(permission => permission.WithChildren());
+            return Groups.SelectMany(group => group.Children).SelectMany(permission => permission.WithChildren());
         }
     }
 
-    public class PermissionGroupDefinition(string name, LocalizableString displayName)
+    public class PermissionGroupDefinition(string name) : PermissionDefinition(name)
     {
-        public string Name { get; } = name;
-
-        public LocalizableString DisplayName { get; } = displayName;
-
-        public List<PermissionDefinition> Permissions { get; } = new();
-
         public PermissionDefinition AddPermission(string name, LocalizableString displayName, MultiTenancySides multiTenancySide)
         {
-            Permissions.Add(new PermissionDefinition(name, displayName));
-            return Permissions.Last();
+            return AddChild(name, displayName, multiTenancySide);
         }
     }
 
-    public class PermissionDefinition(string name, LocalizableString displayName)
+    public class PermissionDefinition(string name)
     {
         public string Name { get; } = name;
-
-        public LocalizableString DisplayName { get; } = displayName;
 
         public List<PermissionDefinition> Children { get; } = new();
 
         public PermissionDefinition AddChild(string name, LocalizableString displayName, MultiTenancySides multiTenancySide)
         {
-            Children.Add(new PermissionDefinition(name, displayName));
+            Children.Add(new PermissionDefinition(name));
             return Children.Last();
         }
 
@@ -71,12 +62,8 @@ namespace Volo.Abp.Authorization.Permissions
 
 namespace Volo.Abp.Localization
 {
-    public class LocalizableString(Type resourceType, string name)
+    public record LocalizableString(Type ResourceType, string Name)
     {
-        public Type ResourceType { get; } = resourceType;
-
-        public string Name { get; } = name;
-
         public static LocalizableString Create<TResource>(string name)
         {
             return new LocalizableString(typeof(TResource), name);

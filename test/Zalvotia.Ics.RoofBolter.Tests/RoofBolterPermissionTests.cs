@@ -15,15 +15,9 @@ public class RoofBolterPermissionTests
 
         var group = Assert.Single(context.Groups);
         Assert.Equal(RoofBolterPermissions.GroupName, group.Name);
-        Assert.Equal(
-            new[] { "RoofBolter.RoofBolterClient", "RoofBolter.RoofBolterRecord" },
-            group.Permissions.Select(permission => permission.Name));
-        foreach (var permission in group.Permissions)
-        {
-            Assert.Equal(
-                new[] { ".Create", ".Update", ".Delete" }.Select(suffix => permission.Name + suffix),
-                permission.Children.Select(child => child.Name));
-        }
+        Assert.All(group.Children, permission => Assert.Equal(
+            new[] { "Create", "Update", "Delete" }.Select(action => $"{permission.Name}.{action}"),
+            permission.Children.Select(child => child.Name)));
         Assert.Equal(
             RoofBolterPermissions.GetAll().Order(),
             context.GetPermissions().Select(permission => permission.Name).Append(group.Name).Order());

@@ -1,5 +1,0 @@
-namespace Zalvotia.Ics.RoofBolter.Enums;
-
-public enum RoofBolterBoltType
-{
-}

@@ -1,0 +1,65 @@
+using Microsoft.AspNetCore.Mvc;
+using Microsoft.EntityFrameworkCore;
+using Volo.Abp.Application.Dtos;
+using Zalvotia.Ics.RoofBolter.EntityFrameworkCore;
+using Zalvotia.Ics.RoofBolter.Records.Dtos;
+
+namespace Zalvotia.Ics.RoofBolter.Records;
+
+[ApiController]
+[Route("api/" + RoofBolterRemoteServiceConsts.ModuleName + "/roof-bolter-photo")]
+public class RoofBolterPhotoAppService(RoofBolterDbContext dbContext, IWebHostEnvironment environment) : IRoofBolterPhotoAppService
+{
+    [HttpGet("{id}")]
+    public async Task<RoofBolterPhotoDto> GetAsync(Guid id)
+    {
+        return (await dbContext.RoofBolterPhotos.SingleAsync(x => x.Id == id)).ToDto();
+    }
+
+    [HttpGet]
+    public Task<PagedResultDto<RoofBolterPhotoDto>> GetListAsync([FromQuery] RoofBolterPhotoGetListInput input)
+    {
+        return dbContext.RoofBolterPhotos.ToPagedResultAsync(input, RoofBolterMapper.ToDto);
+    }
+
+    [HttpPost]
+    public async Task<RoofBolterPhotoDto> CreateAsync(CreateUpdateRoofBolterPhotoDto input)
+    {
+        var photo = input.ToEntity();
+        dbContext.RoofBolterPhotos.Add(photo);
+        await SaveImageAsync(photo, input.ImageBase64);
+        await dbContext.SaveChangesAsync();
+        return photo.ToDto();
+    }
+
+    [HttpPut("{id}")]
+    public async Task<RoofBolterPhotoDto> UpdateAsync(Guid id, CreateUpdateRoofBolterPhotoDto input)
+    {
+        var photo = await dbContext.RoofBolterPhotos.SingleAsync(x => x.Id == id);
+        input.MapTo(photo);
+        await SaveImageAsync(photo, input.ImageBase64);
+        await dbContext.SaveChangesAsync();
+        return photo.ToDto();
+    }
+
+    [HttpDelete("{id}")]
+    public async Task DeleteAsync(Guid id)
+    {
+        dbContext.RoofBolterPhotos.Remove(await dbContext.RoofBolterPhotos.SingleAsync(x => x.Id == id));
+        await dbContext.SaveChangesAsync();
+    }
+
+    [HttpGet("all-list/{recordId}")]
+    public async Task<ListResultDto<RoofBolterPhotoDto>> GetAllListAsync(Guid recordId)
+    {
+        var photos = await dbContext.RoofBolterPhotos.Where(x => x.RecordId == recordId).ToListAsync();
+        return new ListResultDto<RoofBolterPhotoDto>(photos.Select(RoofBolterMapper.ToDto).ToList());
+    }
+
+    private async Task SaveImageAsync(RoofBolterPhoto photo, string imageBase64)
+    {
+        photo.ImageUrl = $"/photos/{photo.Id}.{photo.PicFormat}";
+        Directory.CreateDirectory(Path.Combine(environment.WebRootPath, "photos"));
+        await File.WriteAllBytesAsync(environment.WebRootPath + photo.ImageUrl, Convert.FromBase64String(imageBase64));
+    }
+}
