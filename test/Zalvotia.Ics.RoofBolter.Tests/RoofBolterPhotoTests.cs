@@ -9,13 +9,13 @@ public class RoofBolterPhotoTests : RoofBolterTestBase
 {
     private const string Url = "/api/roofBolter/roof-bolter-photo";
 
-    private async Task<RoofBolterPhotoDto> SendAsync(HttpMethod method, string url, Guid recordId, string remarks)
+    private async Task<RoofBolterPhotoDto> SendAsync(HttpMethod method, string url, Guid recordId, string remarks, string picFormat = "png")
     {
         var image = Encoding.UTF8.GetBytes("\x89PNG " + remarks);
         var photo = await SendAsync<RoofBolterPhotoDto>(method, url, new CreateUpdateRoofBolterPhotoDto
         {
             RecordId = recordId, VendorId = "", SerialNo = "", MachineId = "", PileNo = "", FileName = "",
-            PicFormat = "png", Remarks = remarks, ImageBase64 = Convert.ToBase64String(image)
+            PicFormat = picFormat, Remarks = remarks, ImageBase64 = Convert.ToBase64String(image)
         });
         Assert.Equal(image, await Client.GetByteArrayAsync(photo.ImageUrl));
         return photo;
@@ -33,6 +33,7 @@ public class RoofBolterPhotoTests : RoofBolterTestBase
         var photo = await SendAsync(HttpMethod.Post, Url, recordId, "left");
         await SendAsync(HttpMethod.Post, Url, recordId, "right");
         await SendAsync(HttpMethod.Post, Url, Guid.NewGuid(), "other");
+        await Assert.ThrowsAsync<HttpRequestException>(() => SendAsync(HttpMethod.Post, Url, recordId, "page", "html"));
 
         Assert.Equal(["left", "right"], await RemarksAsync($"{Url}/all-list/{recordId}"));
         Assert.Equal(["left", "right"], await RemarksAsync($"/api/roofBolter/roof-bolter-record/photo-list/{recordId}"));

@@ -75,7 +75,9 @@ public class RoofBolterRecordTests : RoofBolterTestBase
         var client = NewFactory().WithWebHostBuilder(builder => builder.UseSetting("GrantedPermissions:1", "")).CreateClient();
 
         var response = await client.PostAsJsonAsync(Url, NewRecord("P-1"));
+        var photoResponse = await client.PostAsJsonAsync("/api/roofBolter/roof-bolter-photo", new CreateUpdateRoofBolterPhotoDto());
 
         Assert.Equal(HttpStatusCode.Forbidden, response.StatusCode);
+        Assert.Equal(HttpStatusCode.Forbidden, photoResponse.StatusCode);
     }
 }

@@ -1,13 +1,17 @@
+using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Mvc;
+using Microsoft.AspNetCore.StaticFiles;
 using Microsoft.EntityFrameworkCore;
 using Volo.Abp.Application.Dtos;
 using Zalvotia.Ics.RoofBolter.EntityFrameworkCore;
+using Zalvotia.Ics.RoofBolter.Permissions;
 using Zalvotia.Ics.RoofBolter.Records.Dtos;
 
 namespace Zalvotia.Ics.RoofBolter.Records;
 
 [ApiController]
 [Route("api/" + RoofBolterRemoteServiceConsts.ModuleName + "/roof-bolter-photo")]
+[Authorize(RoofBolterPermissions.RoofBolterRecord.Default)]
 public class RoofBolterPhotoAppService(RoofBolterDbContext dbContext, IWebHostEnvironment environment) : IRoofBolterPhotoAppService
 {
     [HttpGet("{id}")]
@@ -23,6 +27,7 @@ public class RoofBolterPhotoAppService(RoofBolterDbContext dbContext, IWebHostEn
     }
 
     [HttpPost]
+    [Authorize(RoofBolterPermissions.RoofBolterRecord.Create)]
     public async Task<RoofBolterPhotoDto> CreateAsync(CreateUpdateRoofBolterPhotoDto input)
     {
         var photo = input.ToEntity();
@@ -33,6 +38,7 @@ public class RoofBolterPhotoAppService(RoofBolterDbContext dbContext, IWebHostEn
     }
 
     [HttpPut("{id}")]
+    [Authorize(RoofBolterPermissions.RoofBolterRecord.Update)]
     public async Task<RoofBolterPhotoDto> UpdateAsync(Guid id, CreateUpdateRoofBolterPhotoDto input)
     {
         var photo = await dbContext.RoofBolterPhotos.SingleAsync(x => x.Id == id);
@@ -43,6 +49,7 @@ public class RoofBolterPhotoAppService(RoofBolterDbContext dbContext, IWebHostEn
     }
 
     [HttpDelete("{id}")]
+    [Authorize(RoofBolterPermissions.RoofBolterRecord.Delete)]
     public async Task DeleteAsync(Guid id)
     {
         dbContext.RoofBolterPhotos.Remove(await dbContext.RoofBolterPhotos.SingleAsync(x => x.Id == id));
@@ -58,7 +65,11 @@ public class RoofBolterPhotoAppService(RoofBolterDbContext dbContext, IWebHostEn
 
     private async Task SaveImageAsync(RoofBolterPhoto photo, string imageBase64)
     {
-        photo.ImageUrl = $"/photos/{photo.Id}.{photo.PicFormat}";
+        photo.ImageUrl = $"/photos/{photo.Id}.{Path.GetFileName(photo.PicFormat)}";
+        if (new FileExtensionContentTypeProvider().TryGetContentType(photo.ImageUrl, out var contentType) && (!contentType.StartsWith("image/") || contentType.Contains("svg")))
+        {
+            throw new ArgumentException("PicFormat is not a picture format: " + photo.PicFormat);
+        }
         Directory.CreateDirectory(Path.Combine(environment.WebRootPath, "photos"));
         await File.WriteAllBytesAsync(environment.WebRootPath + photo.ImageUrl, Convert.FromBase64String(imageBase64));
     }
